@@ -1,0 +1,17 @@
+namespace test.Models.DomainModel
+{
+    using System.ComponentModel.DataAnnotations;
+    using System.ComponentModel.DataAnnotations.Schema;
+    using System.Data.Entity.Spatial;
+
+    public class tbl_State
+    {
+        public int State_ID { get; set; }
+        public string State_Name { get; set; }
+
+        /// <summary>
+        /// Virtual so Entity Framework can lazy-load the related user through a proxy.
+        /// </summary>
+        public virtual tbl_user tbl_user { get; set; }
+    }
+}
