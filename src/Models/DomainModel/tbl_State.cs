@@ -1,5 +1,6 @@
 namespace test.Models.DomainModel
 {
+    using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
     using System.Data.Entity.Spatial;
@@ -10,8 +11,8 @@ namespace test.Models.DomainModel
         public string State_Name { get; set; }
 
         /// <summary>
-        /// Virtual so Entity Framework can lazy-load the related user through a proxy.
+        /// Virtual so Entity Framework can lazy-load the users of this state through a proxy.
         /// </summary>
-        public virtual tbl_user tbl_user { get; set; }
+        public virtual ICollection<tbl_user> tbl_user { get; set; }
     }
 }

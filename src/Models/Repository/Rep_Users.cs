@@ -21,18 +21,25 @@ namespace test.Models.Repository
         }
 
         /// <summary>
-        /// State_ID is not read here, so the state comes only from entity.State_ID. Unlike the
-        /// other methods, a failing SaveChanges is not caught and propagates.
+        /// The user gets the state passed in State_ID. A failing SaveChanges returns false.
         /// </summary>
         public bool Add(tbl_user entity,int State_ID)
         {
-            db.tbl_user.Add(entity);
-            if (Convert.ToBoolean(db.SaveChanges()))
+            try
             {
-                return true;
+                entity.State_ID = State_ID;
+                db.tbl_user.Add(entity);
+                if (Convert.ToBoolean(db.SaveChanges()))
+                {
+                    return true;
+                }
+                else
+                { 
+                    return false;
+                }
             }
-            else
-            { 
+            catch
+            {
                 return false;
             }
         }
