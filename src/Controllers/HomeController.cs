@@ -24,6 +24,7 @@ namespace test.Controllers
         {
             Rep_Users rep = new Rep_Users();
             rep.Add(_Usr, State_ID);
+            rep.Dispose();
             // The form is shown again empty whether or not the add succeeded.
             return View();
         }
